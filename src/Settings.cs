@@ -1,0 +1,32 @@
+using UnityEngine;
+public class Settings : MonoBehaviour {
+	
+	public Sprite On;
+	public Sprite Off;
+	private bool Istrue;
+	
+	// Use this for initialization
+	void Start () {
+	   	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Off shows only in a frame with a click; every other frame sets On again.
+		if(Utility.isClicked_2D(this.GetComponent<Collider2D>())) {
+    		
+				gameObject.GetComponent<SpriteRenderer>().sprite=Off;
+				Istrue=true;
+			
+				
+			}
+			else
+			{
+				Debug.Log("abc");
+				gameObject.GetComponent<SpriteRenderer>().sprite=On;
+				
+			}
+			
+	}
+	
+}
