@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -8,18 +10,17 @@ using Xunit;
 // Starts each test as a new run of the game, and reaches into its scenes.
 static class Game
 {
+    // The scripts' static state as the game launches.
+    static readonly Dictionary<FieldInfo, object> launch = new[] { typeof(AppController), typeof(UserSelection), typeof(Coin), typeof(SceneManager), typeof(UtilityAds) }
+        .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(field => !field.IsLiteral && !field.IsInitOnly)
+        .ToDictionary(field => field, field => field.GetValue(null));
+
     public static void Load(int level, params UserSelection.PlayerState[] seats)
     {
-        foreach (Type type in new[] { typeof(AppController), typeof(UserSelection), typeof(Coin), typeof(SceneManager), typeof(UtilityAds) })
+        foreach (KeyValuePair<FieldInfo, object> field in launch)
         {
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                if (!field.IsLiteral && !field.IsInitOnly)
-                {
-                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-                }
-            }
-            type.TypeInitializer?.Invoke(null, null);
+            field.Key.SetValue(null, field.Value);
         }
         PlayerPrefs.DeleteAll();
         Player.scenes.Clear();
