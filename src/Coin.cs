@@ -496,7 +496,7 @@ public class Coin : MonoBehaviour
                     {
                         int checkLeftPlayers = 0;
 
-                        if (!AppController.isRedCleared && UserSelection.YellowPlayerState == UserSelection.PlayerState.Human)
+                        if (!AppController.isRedCleared && UserSelection.RedPlayerState == UserSelection.PlayerState.Human)
                         {
                             checkLeftPlayers += 1;
 
@@ -562,7 +562,7 @@ public class Coin : MonoBehaviour
                             checkLeftPlayers += 1;
 
                         }
-                        if (!AppController.isRedCleared && UserSelection.GreenPlayerState == UserSelection.PlayerState.Human)
+                        if (!AppController.isRedCleared && UserSelection.RedPlayerState == UserSelection.PlayerState.Human)
                         {
                             checkLeftPlayers += 1;
 
@@ -626,7 +626,7 @@ public class Coin : MonoBehaviour
                             checkLeftPlayers += 1;
 
                         }
-                        if (!AppController.isBlueCleared && UserSelection.BluePlayerState == UserSelection.PlayerState.Human)
+                        if (!AppController.isRedCleared && UserSelection.RedPlayerState == UserSelection.PlayerState.Human)
                         {
                             checkLeftPlayers += 1;
                         }

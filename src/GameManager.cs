@@ -947,11 +947,15 @@ public class GameManager : MonoBehaviour
             AppController.sameDiceNumbers = false;
             AppController.isDiceReadyToRoll = true;
 
-            // All dice are hidden first, and then only the next player's dice are shown.
+            // All dice and glows are hidden first, and then only the next player's are shown.
             DiceGreen.SetActive(false);
             DiceBlue.SetActive(false);
             DiceRed.SetActive(false);
             DiceYellow.SetActive(false);
+            GreenGlow.SetActive(false);
+            BlueGlow.SetActive(false);
+            RedGlow.SetActive(false);
+            YellowGlow.SetActive(false);
 
             if (Coin.CurrentTurn == Coin.PawnType.Red)
             {
