@@ -53,11 +53,6 @@ namespace UnityEngine
     {
         static System.Random generator = new System.Random();
 
-        public static void InitState(int seed)
-        {
-            generator = new System.Random(seed);
-        }
-
         // The upper bound is never returned.
         public static int Range(int min, int max)
         {
