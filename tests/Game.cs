@@ -60,6 +60,14 @@ static class Game
         AppController.DiceRandomNUmber2 = second;
     }
 
+    public static void Walk(Coin coin)
+    {
+        while (coin.CanMove)
+        {
+            Player.Frame();
+        }
+    }
+
     public static void Frames(float seconds)
     {
         for (float end = Player.time + seconds; Player.time < end;)

@@ -10,14 +10,6 @@ public class GameTests
         get { return GameObject.Find("ViewController").GetComponent<ViewController>(); }
     }
 
-    static void Walk(Coin coin)
-    {
-        while (coin.CanMove)
-        {
-            Player.Frame();
-        }
-    }
-
     [Fact]
     public void PlayWithAHumanAndAnotherSeatLoadsTheBoard()
     {
@@ -219,7 +211,7 @@ public class GameTests
         Player.Click(red.gameObject);
         red.DiceInput2();
         Assert.False(red.TakeInput2);
-        Walk(red);
+        Game.Walk(red);
         Assert.Equal(3, red.CurrentTilePosition);
         Assert.Equal(GameObject.Find("3").transform.position, red.transform.position);
     }
@@ -234,7 +226,7 @@ public class GameTests
         Game.Place("Red2", 10);
         Game.Dice(3, 1);
         Game.Manager.TurnFlowDiceRolled();
-        Walk(home);
+        Game.Walk(home);
         Assert.Equal(58, home.CurrentTilePosition);
         Assert.Equal(10, AppController.DiceRandomNumber);
     }
@@ -246,13 +238,13 @@ public class GameTests
         Player.Frame();
         Coin red = Game.Place("Red1", 49);
         red.Movement(4);
-        Walk(red);
+        Game.Walk(red);
         Assert.Equal(54, red.CurrentTilePosition);
         Assert.Equal(GameObject.Find("54").transform.position, red.transform.position);
 
         Coin blue = Game.Place("Blue1", 50);
         blue.Movement(4);
-        Walk(blue);
+        Game.Walk(blue);
         Assert.Equal(2, blue.CurrentTilePosition);
         Assert.Equal(GameObject.Find("2").transform.position, blue.transform.position);
         Assert.Equal("1 %", GameObject.Find("TextBlue").GetComponent<Text>().text);
@@ -317,7 +309,7 @@ public class GameTests
         Coin last = Game.Place("Red1", 56);
         last.totalIndexesCovered = 54;
         last.Movement(2);
-        Walk(last);
+        Game.Walk(last);
         Assert.True(last.FireWorks.activeSelf);
         Assert.Equal("100 %", GameObject.Find("TextRed").GetComponent<Text>().text);
         Assert.True(last.RedWins.activeSelf);

@@ -18,10 +18,7 @@ public class SlipTests
         }
         Coin last = Game.Place("Yellow1", 68);
         last.Movement(2);
-        while (last.CanMove)
-        {
-            Player.Frame();
-        }
+        Game.Walk(last);
         Assert.False(last.YellowWins.activeSelf);
         Assert.True(last.GameOverDialogue.activeSelf);
     }
