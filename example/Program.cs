@@ -60,7 +60,7 @@ public static class Program
         }
         else if (command == "roll")
         {
-            target = Scenes.Colours.Select(c => GameObject.Find("Dice" + c)).FirstOrDefault(d => d != null);
+            target = ShownDice();
         }
         else if (command.Length == 1 && command[0] >= '1' && command[0] <= '4')
         {
@@ -103,7 +103,7 @@ public static class Program
             return screen.ToString();
         }
         screen.AppendLine("Turn: " + string.Join(" and ", Scenes.Colours.Where(c => GameObject.Find(c + "Glow") != null)));
-        GameObject dice = Scenes.Colours.Select(c => GameObject.Find("Dice" + c)).FirstOrDefault(d => d != null);
+        GameObject dice = ShownDice();
         if (dice != null)
         {
             screen.AppendLine(dice.name + ": " + Face(dice, 0) + " " + Face(dice, 1) + (AppController.isDiceReadyToRoll && dice.GetComponent<Collider2D>().enabled ? "   (roll)" : ""));
@@ -126,6 +126,11 @@ public static class Program
         }
         screen.Append("Commands: roll, 1 to 4 (a pawn of the colour on turn; * blinks), d1 or d2");
         return screen.ToString();
+    }
+
+    static GameObject ShownDice()
+    {
+        return Scenes.Colours.Select(c => GameObject.Find("Dice" + c)).FirstOrDefault(d => d != null);
     }
 
     static string Face(GameObject dice, int child)
