@@ -33,10 +33,6 @@ public static class Program
                 Console.WriteLine(screen);
                 shown = screen;
             }
-            if (AppController.IsGameOver)
-            {
-                break;
-            }
         }
         return 0;
     }
@@ -54,9 +50,9 @@ public static class Program
     {
         GameObject target = null;
         Coin choosing = Player.objects.Select(go => go.GetComponent<Coin>()).FirstOrDefault(c => c != null && c.transform.GetChild(0).gameObject.activeSelf);
-        if (command == "play" || command == "sound")
+        if (command == "play" || command == "sound" || command == "menu")
         {
-            target = GameObject.Find(command == "play" ? "Play" : "Sound");
+            target = GameObject.Find(char.ToUpper(command[0]) + command.Substring(1));
         }
         else if (command == "roll")
         {
@@ -124,7 +120,7 @@ public static class Program
         {
             screen.AppendLine("Dialogue: " + dialogue.name);
         }
-        screen.Append("Commands: roll, 1 to 4 (a pawn of the colour on turn; * blinks), d1 or d2");
+        screen.Append("Commands: roll, 1 to 4 (a pawn of the colour on turn; * blinks), d1 or d2, menu (on GameOverDialogue)");
         return screen.ToString();
     }
 

@@ -60,6 +60,10 @@ public static class Scenes
         }
         GameObject[] safe = Array.ConvertAll(safeTiles, id => tiles.transform.GetChild(id - 1).gameObject);
         GameObject[] dialogues = Array.ConvertAll(Dialogues, name => new GameObject(name));
+        GameObject menu = Child(dialogues[4], "Menu", true);
+        menu.transform.position = new Vector3(-1.3f, 0, 0);
+        menu.AddComponent<Collider2D>();
+        menu.AddComponent<SceneManager>().level = 0;
         GameObject[] dice = new GameObject[4];
         GameObject[] glows = new GameObject[4];
         GameObject[][] coins = new GameObject[4][];

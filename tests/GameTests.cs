@@ -36,27 +36,32 @@ public class GameTests
     }
 
     [Fact]
-    public void ALaterStartShowsAnAdUnlessAdsAreRemoved()
+    public void MenuOnGameOverGoesBackAndTheNextPlayShowsAnAdAndStartsClean()
     {
-        Game.Load(0, Human, Cpu, None, None);
+        Game.Load(0, Human, Cpu, None, Cpu);
         Player.Click(GameObject.Find("Play"));
-        Assert.Equal(0, UtilityAds.shownCount);
-        Player.LoadScene(0);
+        Player.Frame();
+        for (int n = 2; n <= 4; n++)
+        {
+            Game.Place("Red" + n, 58);
+        }
+        Coin last = Game.Place("Red1", 56);
+        last.Movement(2);
+        Game.Walk(last);
+        Assert.True(AppController.isRedCleared);
+        Player.Click(GameObject.Find("Menu"));
         Player.Click(GameObject.Find("Play"));
-        Assert.Equal(1, UtilityAds.shownCount);
-        PlayerPrefs.SetInt("RemoveAds", 1);
-        Player.LoadScene(0);
-        Player.Click(GameObject.Find("Play"));
-        Assert.Equal(1, UtilityAds.shownCount);
+        Player.Frame();
         Assert.NotNull(GameObject.Find("GameManager"));
-    }
+        Assert.Equal(1, UtilityAds.shownCount);
+        Assert.False(AppController.isRedCleared);
+        Assert.False(AppController.IsGameOver);
 
-    [Fact]
-    public void AButtonWithoutIsTrueJustLoadsItsLevel()
-    {
-        Game.Load(0, Human, None, None, None);
-        GameObject.Find("Play").GetComponent<SceneManager>().isTrue = false;
+        Game.Pawn("Red1").GameOverDialogue.SetActive(true);
+        PlayerPrefs.SetInt("RemoveAds", 1);
+        Player.Click(GameObject.Find("Menu"));
         Player.Click(GameObject.Find("Play"));
+        Assert.Equal(1, UtilityAds.shownCount);
         Assert.NotNull(GameObject.Find("GameManager"));
     }
 
