@@ -25,14 +25,14 @@ public class GameManager : MonoBehaviour
 
 
     /// <summary>
-    /// Starting a game clears the game-over flag and the colours' finished flags, and sets up the
-    /// first turn. The dice are marked ready after TurnInitialise, so this runs even when Red is
-    /// skipped.
+    /// Starting a game clears the game-over flag, the colours' finished flags and the doubles flag,
+    /// and sets up the first turn. The dice are marked ready after TurnInitialise, so this runs
+    /// even when Red is skipped.
     /// </summary>
     public void GameManagerStartGame()
     {
         AppController.IsGameOver = false;
-        AppController.isRedCleared = AppController.isBlueCleared = AppController.isYellowCleared = AppController.isGreenCleared = false;
+        AppController.isRedCleared = AppController.isBlueCleared = AppController.isYellowCleared = AppController.isGreenCleared = AppController.sameDiceNumbers = false;
         TurnInitialise();
         AppController.isDiceReadyToRoll = true;
     }

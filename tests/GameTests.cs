@@ -46,15 +46,21 @@ public class GameTests
             Game.Place("Red" + n, 58);
         }
         Coin last = Game.Place("Red1", 56);
-        last.Movement(2);
-        Game.Walk(last);
+        Game.Dice(1, 1);
+        Game.Manager.TurnFlowDiceRolled();
+        last.DiceInput1();
+        Program.RunUntilWaiting();
+        last.DiceInput2();
+        Program.RunUntilWaiting();
         Assert.True(AppController.isRedCleared);
+        Assert.True(AppController.sameDiceNumbers);
         Player.Click(GameObject.Find("Menu"));
         Player.Click(GameObject.Find("Play"));
         Player.Frame();
         Assert.NotNull(GameObject.Find("GameManager"));
         Assert.Equal(1, UtilityAds.shownCount);
         Assert.False(AppController.isRedCleared);
+        Assert.False(AppController.sameDiceNumbers);
         Assert.False(AppController.IsGameOver);
 
         Game.Pawn("Red1").GameOverDialogue.SetActive(true);
