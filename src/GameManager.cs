@@ -122,7 +122,7 @@ public class GameManager : MonoBehaviour
             else
             {
                 //Moves		case: Moving Ahead				 CIndex > BlockIndex						 Current Index is greater than Blocked index
-                if (diceValue + cIndex > shIndex && diceValue + cIndex - shIndex >= blockedIndexes[i])
+                if (blockedIndexes[i] > 0 && diceValue + cIndex > shIndex && diceValue + cIndex - shIndex >= blockedIndexes[i])
                 {
                     Blocked = true;
                     break;
@@ -839,7 +839,7 @@ public class GameManager : MonoBehaviour
                 GameObject currentItem = (GameObject)okCoins[i];
                 // The first die is tried before the second for each pawn. A pawn that fits both
                 // always uses the first die.
-                if (currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber == currentItem.GetComponent<Coin>().FinalPosition && !moveOnWay)
+                if (currentItem.GetComponent<Coin>().TakeInput && currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber == currentItem.GetComponent<Coin>().FinalPosition && !moveOnWay)
                 {
                     
                     currentItem.SendMessage("RemoveBlocker");
@@ -854,7 +854,7 @@ public class GameManager : MonoBehaviour
                     break;
 
                 }
-                else if (currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNUmber2 == currentItem.GetComponent<Coin>().FinalPosition && !moveOnWay)
+                else if (currentItem.GetComponent<Coin>().TakeInput2 && currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNUmber2 == currentItem.GetComponent<Coin>().FinalPosition && !moveOnWay)
                 {
                     currentItem.SendMessage("RemoveBlocker");
                     int hold1 = AppController.DiceRandomNUmber2;

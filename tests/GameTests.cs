@@ -155,6 +155,15 @@ public class GameTests
         Game.Manager.TurnFlowDiceRolled();
         Assert.True(first.TakeInput2 && second.TakeInput2);
         Assert.False(free.TakeInput || free.TakeInput2);
+
+        Coin.CurrentTurn = Coin.PawnType.Blue;
+        Coin wrapping = Game.Place("Blue1", 50);
+        Game.Place("Blue2", 50);
+        Coin freeBlue = Game.Place("Blue3", 20);
+        View.BlueBlockCheck(wrapping.gameObject);
+        Game.Manager.TurnFlowDiceRolled();
+        Assert.True(wrapping.TakeInput2);
+        Assert.False(freeBlue.TakeInput || freeBlue.TakeInput2);
     }
 
     [Fact]

@@ -4,23 +4,27 @@ using static UserSelection.PlayerState;
 
 public class SlipTests
 {
-    [Fact]
-    public void AHumanYellowFinishingWhileOnlyCpusPlayOnEndsTheGame()
+    [Theory]
+    [InlineData("Yellow", Cpu, Cpu, Human, Cpu, false)]
+    [InlineData("Green", Cpu, Cpu, Cpu, Human, false)]
+    [InlineData("Blue", Human, Human, Cpu, Cpu, true)]
+    public void AColourFinishingShowsItsWinsOnlyWhileAnotherHumanPlaysOn(string colour, UserSelection.PlayerState red, UserSelection.PlayerState blue, UserSelection.PlayerState yellow, UserSelection.PlayerState green, bool wins)
     {
-        Game.Load(1, Human, Cpu, Human, Cpu);
+        Game.Load(1, Human, blue, yellow, green);
         Player.Frame();
-        UserSelection.RedPlayerState = Cpu;
+        UserSelection.RedPlayerState = red;
         AppController.numberOfPlayers = 4;
-        Coin.CurrentTurn = Coin.PawnType.Yellow;
+        Coin.CurrentTurn = (Coin.PawnType)System.Enum.Parse(typeof(Coin.PawnType), colour);
+        int final = Game.Pawn(colour + "1").FinalPosition;
         for (int n = 2; n <= 4; n++)
         {
-            Game.Place("Yellow" + n, 70);
+            Game.Place(colour + n, final);
         }
-        Coin last = Game.Place("Yellow1", 68);
+        Coin last = Game.Place(colour + "1", final - 2);
         last.Movement(2);
         Game.Walk(last);
-        Assert.False(last.YellowWins.activeSelf);
-        Assert.True(last.GameOverDialogue.activeSelf);
+        Assert.Equal(wins, GameObject.Find(colour + "Wins") != null);
+        Assert.Equal(!wins, last.GameOverDialogue.activeSelf);
     }
 
     [Fact]
