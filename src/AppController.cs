@@ -8,7 +8,7 @@ public class AppController : MonoBehaviour
 	public static bool IsLudo2;
 	public static bool isDiceReadyToRoll;
 	public static int DiceRandomNumber;
-	public static int DiceRandomNUmber2;
+	public static int DiceRandomNumber2;
 	public static Sprite numSaved;
 	public static bool IsGameOver;
 	public static bool sameDiceNumbers;

@@ -128,15 +128,15 @@ public class Coin : MonoBehaviour
         
         
 
-        if (TakeInput2 && AppController.DiceRandomNUmber2 > 0)
+        if (TakeInput2 && AppController.DiceRandomNumber2 > 0)
         {
             Debug.Log("Coming Take INput2");
             GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
             RemoveBlocker();
             if (CurrentTilePosition > 0)
             {
-                Movement(AppController.DiceRandomNUmber2);
-                AppController.DiceRandomNUmber2 = 0;
+                Movement(AppController.DiceRandomNumber2);
+                AppController.DiceRandomNumber2 = 0;
             }
             else
             {
@@ -181,7 +181,7 @@ public class Coin : MonoBehaviour
                         NewPawnSpawned();
                     }
                 }
-                else if (TakeInput2 && AppController.DiceRandomNUmber2 > 0)
+                else if (TakeInput2 && AppController.DiceRandomNumber2 > 0)
                 {
                     GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                     if (isPathBlocker)
@@ -191,7 +191,7 @@ public class Coin : MonoBehaviour
                     }
                     if (CurrentTilePosition > 0)
                     {
-                        Movement(AppController.DiceRandomNUmber2);
+                        Movement(AppController.DiceRandomNumber2);
                     }
                     else
                     {
@@ -697,7 +697,7 @@ public class Coin : MonoBehaviour
 
             GameObject.Find("GameManager").GetComponent<GameManager>().AfterMovementTurnCheck(gameObject);
         }
-        else if (AppController.DiceRandomNUmber2 == 5)
+        else if (AppController.DiceRandomNumber2 == 5)
         {
             CalculatePercentage();
             TempCurrentTile = StartPosition;
@@ -711,15 +711,15 @@ public class Coin : MonoBehaviour
                 }
             }
             GetTileNumber();
-            AppController.DiceRandomNUmber2 = 0;
+            AppController.DiceRandomNumber2 = 0;
             GameObject.Find("ViewController").GetComponent<ViewController>().CheckPawnsAtSamePos(gameObject);
 
             GameObject.Find("GameManager").GetComponent<GameManager>().AfterMovementTurnCheck(gameObject);
         }
-        else if(AppController.DiceRandomNumber + AppController.DiceRandomNUmber2 == 5)
+        else if(AppController.DiceRandomNumber + AppController.DiceRandomNumber2 == 5)
         {
             CalculatePercentage();
-            AppController.DiceRandomNUmber2 = 0;
+            AppController.DiceRandomNumber2 = 0;
             AppController.DiceRandomNumber = 0;
             TempCurrentTile = StartPosition;
             CurrentTilePosition = StartPosition;

@@ -69,7 +69,7 @@ public class DiceAnimController : MonoBehaviour {
         k = UnityEngine.Random.Range(0, diceImg.Length);
         i = UnityEngine.Random.Range(0, diceImg.Length);
         AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNUmber2 = k + 1;
+        AppController.DiceRandomNumber2 = k + 1;
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
@@ -87,7 +87,7 @@ public class DiceAnimController : MonoBehaviour {
     void CallManager()
     {
         // Only the first die's value is sent. The second die is read from
-        // AppController.DiceRandomNUmber2.
+        // AppController.DiceRandomNumber2.
         GameObject.Find("GameManager").SendMessage("TurnFlowDiceRolled", i + 1);
     }
     public void RollDiceBlue()
@@ -98,7 +98,7 @@ public class DiceAnimController : MonoBehaviour {
         i = UnityEngine.Random.Range(0, diceImg.Length);
         k = UnityEngine.Random.Range(0, diceImg.Length);
         AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNUmber2 = k + 1;
+        AppController.DiceRandomNumber2 = k + 1;
 
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
@@ -119,7 +119,7 @@ public class DiceAnimController : MonoBehaviour {
         i = UnityEngine.Random.Range(0, diceImg.Length);
         k = UnityEngine.Random.Range(0, diceImg.Length);
         AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNUmber2 = k + 1;
+        AppController.DiceRandomNumber2 = k + 1;
 
 
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
@@ -140,7 +140,7 @@ public class DiceAnimController : MonoBehaviour {
         i = UnityEngine.Random.Range(0, diceImg.Length);
         k = UnityEngine.Random.Range(0, diceImg.Length);
         AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNUmber2 = k + 1;
+        AppController.DiceRandomNumber2 = k + 1;
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;

@@ -155,7 +155,7 @@ public class GameManager : MonoBehaviour
         #region-Find Any Blocker Played
         // Doubles are the only roll where a stacked blocker pair is checked for movement. Each die
         // is tested on its own against the blockers.
-        if (AppController.DiceRandomNumber == AppController.DiceRandomNUmber2) //if Both Equals, we can play blocker, two stack Coins, Straight Path, OG One stack blocker
+        if (AppController.DiceRandomNumber == AppController.DiceRandomNumber2) //if Both Equals, we can play blocker, two stack Coins, Straight Path, OG One stack blocker
         {
             AppController.sameDiceNumbers = true;
 
@@ -196,7 +196,7 @@ public class GameManager : MonoBehaviour
                         isBlockerMovable = true;
                     }
 
-                    blockage = FindBlockage(Coins[i].GetComponent<Coin>().CurrentTilePosition, Coins[i].GetComponent<Coin>().pawnMovementShiftMovement, AppController.DiceRandomNUmber2);
+                    blockage = FindBlockage(Coins[i].GetComponent<Coin>().CurrentTilePosition, Coins[i].GetComponent<Coin>().pawnMovementShiftMovement, AppController.DiceRandomNumber2);
 
                     if (!blockage)
                     {
@@ -218,7 +218,7 @@ public class GameManager : MonoBehaviour
         #region-Check For Pawn is OutSide and Is OutPath is Blocked
         // A 5 on the first die always tries to bring pawns out. A 5 on the second die does so only
         // when no blocker could move on doubles.
-        if (AppController.DiceRandomNumber == 5 ||( AppController.DiceRandomNUmber2 == 5 && !isBlockerMovable))
+        if (AppController.DiceRandomNumber == 5 ||( AppController.DiceRandomNumber2 == 5 && !isBlockerMovable))
         {
 
             if (Coin.CurrentTurn == Coin.PawnType.Red)
@@ -282,7 +282,7 @@ public class GameManager : MonoBehaviour
 
         // Two dice summing to 5 can also bring a pawn out, but only when SixAlsoBringsCoinOut is
         // set. It applies only when no blocker move or 5 entry was found first.
-        if (AppController.DiceRandomNumber + AppController.DiceRandomNUmber2 == 5)
+        if (AppController.DiceRandomNumber + AppController.DiceRandomNumber2 == 5)
         {
             if (AppController.SixAlsoBringsCoinOut)
             {
@@ -422,16 +422,16 @@ public class GameManager : MonoBehaviour
                                 {
                                     // The second die gets the same blocker test on its own, so
                                     // each die can enable or disable the same pawn separately.
-                                    if (cIndex + AppController.DiceRandomNUmber2 >= blockedIndexes[j])
+                                    if (cIndex + AppController.DiceRandomNumber2 >= blockedIndexes[j])
                                     {
-                                        if (cIndex + AppController.DiceRandomNUmber2 > shIndex)
+                                        if (cIndex + AppController.DiceRandomNumber2 > shIndex)
                                         {
-                                            if (cIndex + AppController.DiceRandomNUmber2 - shIndex >= blockedIndexes[j] && cIndex + AppController.DiceRandomNUmber2 < Coins[i].GetComponent<Coin>().FinalPosition)
+                                            if (cIndex + AppController.DiceRandomNumber2 - shIndex >= blockedIndexes[j] && cIndex + AppController.DiceRandomNumber2 < Coins[i].GetComponent<Coin>().FinalPosition)
                                             {
                                                 blockage2 = true;
                                             }
                                         }
-                                        else if (cIndex + AppController.DiceRandomNUmber2 < Coins[i].GetComponent<Coin>().FinalPosition)
+                                        else if (cIndex + AppController.DiceRandomNumber2 < Coins[i].GetComponent<Coin>().FinalPosition)
                                         {
                                             blockage2 = true;
                                         }
@@ -441,7 +441,7 @@ public class GameManager : MonoBehaviour
                                 else
                                 {
                                     //Moves		case: Moving Ahead				 CIndex > BlockIndex						 Current Index is greater than Blocked index
-                                    if (cIndex + AppController.DiceRandomNUmber2 > shIndex && cIndex + AppController.DiceRandomNUmber2 - shIndex >= blockedIndexes[j] && cIndex + AppController.DiceRandomNUmber2 < Coins[i].GetComponent<Coin>().FinalPosition)
+                                    if (cIndex + AppController.DiceRandomNumber2 > shIndex && cIndex + AppController.DiceRandomNumber2 - shIndex >= blockedIndexes[j] && cIndex + AppController.DiceRandomNumber2 < Coins[i].GetComponent<Coin>().FinalPosition)
                                     {
                                         blockage2 = true;
                                     }
@@ -489,13 +489,13 @@ public class GameManager : MonoBehaviour
                         }
 
 
-                        if (Coins[i].GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNUmber2 <= Coins[i].GetComponent<Coin>().FinalPosition && !blockage2 && AppController.DiceRandomNUmber2 > 0)
+                        if (Coins[i].GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber2 <= Coins[i].GetComponent<Coin>().FinalPosition && !blockage2 && AppController.DiceRandomNumber2 > 0)
                         {
                             if (Coins[i].GetComponent<Coin>().CurrentTilePosition <= Coins[i].GetComponent<Coin>().LastIndexBeforeFinalPath && !Coins[i].GetComponent<Coin>().isOnFinalPath)
                             {
                                 if (AppController.MustKillAnOpponent)
                                 {
-                                    if (Coins[i].GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNUmber2 <= Coins[i].GetComponent<Coin>().LastIndexBeforeFinalPath)
+                                    if (Coins[i].GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber2 <= Coins[i].GetComponent<Coin>().LastIndexBeforeFinalPath)
                                     {
                                         Coins[i].GetComponent<Coin>().TakeInput2 = true;
                                     }
@@ -735,7 +735,7 @@ public class GameManager : MonoBehaviour
 
                     if (currentItem.GetComponent<Coin>().TakeInput2)
                     {
-                        int tempIndex2 = currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNUmber2;
+                        int tempIndex2 = currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber2;
                         if (tempIndex2 > currentItem.GetComponent<Coin>().pawnMovementShiftMovement)
                         {
                             tempIndex2 -= currentItem.GetComponent<Coin>().pawnMovementShiftMovement;
@@ -815,8 +815,8 @@ public class GameManager : MonoBehaviour
                         if (!isTurnPlayed)
                         {
                             currentItem.SendMessage("RemoveBlocker");
-                            int hold1 = AppController.DiceRandomNUmber2;
-                            AppController.DiceRandomNUmber2 = 0;
+                            int hold1 = AppController.DiceRandomNumber2;
+                            AppController.DiceRandomNumber2 = 0;
                             currentItem.GetComponent<Coin>().Movement(hold1);
                             GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                             isTurnPlayed = true;
@@ -854,12 +854,12 @@ public class GameManager : MonoBehaviour
                     break;
 
                 }
-                else if (currentItem.GetComponent<Coin>().TakeInput2 && currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNUmber2 == currentItem.GetComponent<Coin>().FinalPosition && !moveOnWay)
+                else if (currentItem.GetComponent<Coin>().TakeInput2 && currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber2 == currentItem.GetComponent<Coin>().FinalPosition && !moveOnWay)
                 {
                     currentItem.SendMessage("RemoveBlocker");
-                    int hold1 = AppController.DiceRandomNUmber2;
+                    int hold1 = AppController.DiceRandomNumber2;
                     Debug.Log("Coming Home2");
-                    AppController.DiceRandomNUmber2 = 0;
+                    AppController.DiceRandomNumber2 = 0;
                     currentItem.GetComponent<Coin>().Movement(hold1);
                     GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                     moveOnWay = true;
@@ -898,10 +898,10 @@ public class GameManager : MonoBehaviour
                     {
                         GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                         item.SendMessage("RemoveBlocker");
-                        int hold1 = AppController.DiceRandomNUmber2;
-                        AppController.DiceRandomNUmber2 = 0;
+                        int hold1 = AppController.DiceRandomNumber2;
+                        AppController.DiceRandomNumber2 = 0;
                         item.GetComponent<Coin>().Movement(hold1);
-                        AppController.DiceRandomNUmber2 = 0;
+                        AppController.DiceRandomNumber2 = 0;
                     }
 
                 }
@@ -918,10 +918,10 @@ public class GameManager : MonoBehaviour
                 {
                     GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                     item.SendMessage("RemoveBlocker");
-                    int hold1 = AppController.DiceRandomNUmber2;
-                    AppController.DiceRandomNUmber2 = 0;
+                    int hold1 = AppController.DiceRandomNumber2;
+                    AppController.DiceRandomNumber2 = 0;
                     item.GetComponent<Coin>().Movement(hold1);
-                    AppController.DiceRandomNUmber2 = 0;
+                    AppController.DiceRandomNumber2 = 0;
                 }
 
             }
@@ -1195,10 +1195,10 @@ public class GameManager : MonoBehaviour
                 // worked out.
                 Invoke("TurnFlowDiceRolled", 0.3f);
             }
-            else if (AppController.DiceRandomNUmber2 == 0)
+            else if (AppController.DiceRandomNumber2 == 0)
             {
                 Debug.Log("Dice RandOm Number 2 Check");
-                AppController.DiceRandomNUmber2 = 20;
+                AppController.DiceRandomNumber2 = 20;
                 Invoke("TurnFlowDiceRolled", 0.3f);
             }
 
@@ -1212,17 +1212,17 @@ public class GameManager : MonoBehaviour
                 AppController.DiceRandomNumber = 10;
                 Invoke("TurnFlowDiceRolled", 0.3f);
             }
-            else if (AppController.DiceRandomNUmber2 == 0)
+            else if (AppController.DiceRandomNumber2 == 0)
             {
-                AppController.DiceRandomNUmber2 = 10;
+                AppController.DiceRandomNumber2 = 10;
                 Invoke("TurnFlowDiceRolled", 0.3f);
             }
         }
-        else if (AppController.DiceRandomNumber == 0 && AppController.DiceRandomNUmber2 > 0)
+        else if (AppController.DiceRandomNumber == 0 && AppController.DiceRandomNumber2 > 0)
         {
             Invoke("TurnFlowDiceRolled", 0.3f);
         }
-        else if (AppController.DiceRandomNUmber2 == 0 && AppController.DiceRandomNumber > 0)
+        else if (AppController.DiceRandomNumber2 == 0 && AppController.DiceRandomNumber > 0)
         {
             Invoke("TurnFlowDiceRolled", 0.3f);
         }

@@ -57,7 +57,7 @@ static class Game
     public static void Dice(int first, int second)
     {
         AppController.DiceRandomNumber = first;
-        AppController.DiceRandomNUmber2 = second;
+        AppController.DiceRandomNumber2 = second;
     }
 
     public static void Walk(Coin coin)

@@ -103,9 +103,9 @@ public class GameTests
         Player.Click(dice);
         Player.Frame();
         Assert.InRange(AppController.DiceRandomNumber, 1, 6);
-        Assert.InRange(AppController.DiceRandomNUmber2, 1, 6);
+        Assert.InRange(AppController.DiceRandomNumber2, 1, 6);
         Assert.Equal(AppController.DiceRandomNumber.ToString(), dice.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal(AppController.DiceRandomNUmber2.ToString(), dice.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal(AppController.DiceRandomNumber2.ToString(), dice.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite.name);
         Game.Dice(5, 1);
         Game.Frames(0.46f);
         Assert.False(Game.Pawn("Red1").TakeInput);
