@@ -9,8 +9,8 @@ public class DiceAnimController : MonoBehaviour {
 
     public Sprite[] diceImg;
 
-    int i;
-    int k;
+    int firstFace;
+    int secondFace;
 
 
     public bool hasClicked;
@@ -18,7 +18,7 @@ public class DiceAnimController : MonoBehaviour {
     void OnEnable()
     {
         // Shows the last first-die face, or sprite 0 before any roll.
-        GetComponent<SpriteRenderer>().sprite = diceImg[i];
+        GetComponent<SpriteRenderer>().sprite = diceImg[firstFace];
     }
     void OnDisable()
     {
@@ -36,8 +36,8 @@ public class DiceAnimController : MonoBehaviour {
     {
         if (hasClicked)
         {
-            transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[i];
-            transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[k];
+            transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[firstFace];
+            transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[secondFace];
 
         }
 
@@ -66,20 +66,20 @@ public class DiceAnimController : MonoBehaviour {
         GetComponent<AudioSource>().Play();
         // Random.Range with ints excludes the upper bound, so each die is an index into diceImg.
         // Its value is index + 1, giving 1 to 6 for six sprites.
-        k = UnityEngine.Random.Range(0, diceImg.Length);
-        i = UnityEngine.Random.Range(0, diceImg.Length);
-        AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNumber2 = k + 1;
+        secondFace = UnityEngine.Random.Range(0, diceImg.Length);
+        firstFace = UnityEngine.Random.Range(0, diceImg.Length);
+        AppController.DiceRandomNumber = firstFace + 1;
+        AppController.DiceRandomNumber2 = secondFace + 1;
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
         transform.GetChild(3).GetComponent<SpriteRenderer>().enabled = false;
 
-        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[i];
-        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[k];
+        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[firstFace];
+        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[secondFace];
         // Only this roll sets hasClicked, which makes Update redraw the faces every frame.
         hasClicked = true;
-        AppController.numSaved = diceImg[i];
+        AppController.numSaved = diceImg[firstFace];
         // The short delay keeps the faces on screen before the turn logic runs.
         Invoke("CallManager", 0.5f);
 
@@ -88,26 +88,26 @@ public class DiceAnimController : MonoBehaviour {
     {
         // Only the first die's value is sent. The second die is read from
         // AppController.DiceRandomNumber2.
-        GameObject.Find("GameManager").SendMessage("TurnFlowDiceRolled", i + 1);
+        GameObject.Find("GameManager").SendMessage("TurnFlowDiceRolled", firstFace + 1);
     }
     public void RollDiceBlue()
     {
 
 
         GetComponent<AudioSource>().Play();
-        i = UnityEngine.Random.Range(0, diceImg.Length);
-        k = UnityEngine.Random.Range(0, diceImg.Length);
-        AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNumber2 = k + 1;
+        firstFace = UnityEngine.Random.Range(0, diceImg.Length);
+        secondFace = UnityEngine.Random.Range(0, diceImg.Length);
+        AppController.DiceRandomNumber = firstFace + 1;
+        AppController.DiceRandomNumber2 = secondFace + 1;
 
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
         transform.GetChild(3).GetComponent<SpriteRenderer>().enabled = false;
 
-        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[i];
-        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[k];
-        AppController.numSaved = diceImg[i];
+        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[firstFace];
+        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[secondFace];
+        AppController.numSaved = diceImg[firstFace];
 
         Invoke("CallManager", 0.5f);
     }
@@ -116,10 +116,10 @@ public class DiceAnimController : MonoBehaviour {
 
 
         GetComponent<AudioSource>().Play();
-        i = UnityEngine.Random.Range(0, diceImg.Length);
-        k = UnityEngine.Random.Range(0, diceImg.Length);
-        AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNumber2 = k + 1;
+        firstFace = UnityEngine.Random.Range(0, diceImg.Length);
+        secondFace = UnityEngine.Random.Range(0, diceImg.Length);
+        AppController.DiceRandomNumber = firstFace + 1;
+        AppController.DiceRandomNumber2 = secondFace + 1;
 
 
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
@@ -127,29 +127,29 @@ public class DiceAnimController : MonoBehaviour {
         transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
         transform.GetChild(3).GetComponent<SpriteRenderer>().enabled = false;
 
-        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[i];
-        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[k];
+        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[firstFace];
+        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[secondFace];
 
-        AppController.numSaved = diceImg[i];
+        AppController.numSaved = diceImg[firstFace];
         Invoke("CallManager", 0.5f);
     }
     public void RollDiceGreen()
     {
 
         GetComponent<AudioSource>().Play();
-        i = UnityEngine.Random.Range(0, diceImg.Length);
-        k = UnityEngine.Random.Range(0, diceImg.Length);
-        AppController.DiceRandomNumber = i + 1;
-        AppController.DiceRandomNumber2 = k + 1;
+        firstFace = UnityEngine.Random.Range(0, diceImg.Length);
+        secondFace = UnityEngine.Random.Range(0, diceImg.Length);
+        AppController.DiceRandomNumber = firstFace + 1;
+        AppController.DiceRandomNumber2 = secondFace + 1;
         transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
         transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
         transform.GetChild(3).GetComponent<SpriteRenderer>().enabled = false;
 
-        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[i];
-        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[k];
+        transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[firstFace];
+        transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = diceImg[secondFace];
 
-        AppController.numSaved = diceImg[i];
+        AppController.numSaved = diceImg[firstFace];
         Invoke("CallManager", 0.5f);
     }
 
