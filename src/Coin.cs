@@ -44,7 +44,7 @@ public class Coin : MonoBehaviour
     public bool TakeInput;
     public bool TakeInput2;
 
-    float startTime;
+    float lerpFraction;
 
     bool isClickable;
     public GameObject[] SafePositions;
@@ -207,15 +207,15 @@ public class Coin : MonoBehaviour
         {
             if (TempCurrentTile <= CurrentTilePosition)
             {
-                if (startTime < 1)
+                if (lerpFraction < 1)
                 {                   
 
-                    // Each frame lerps a growing share of the remaining distance. startTime rises
+                    // Each frame lerps a growing share of the remaining distance. lerpFraction rises
                     // by 0.1 per frame, so one tile takes about ten frames whatever the frame
                     // rate. z is kept from localPosition.
-                    transform.position = new Vector3(Mathf.Lerp(transform.position.x, obj.transform.position.x, startTime), Mathf.Lerp(transform.position.y, obj.transform.position.y, startTime), transform.localPosition.z);
+                    transform.position = new Vector3(Mathf.Lerp(transform.position.x, obj.transform.position.x, lerpFraction), Mathf.Lerp(transform.position.y, obj.transform.position.y, lerpFraction), transform.localPosition.z);
 
-                    startTime += 0.1f;
+                    lerpFraction += 0.1f;
                 }
 
                 else
@@ -225,7 +225,7 @@ public class Coin : MonoBehaviour
                     // to the next tile.
                     transform.position = obj.transform.position;
                     GetTile();
-                    startTime = 0;
+                    lerpFraction = 0;
 
                 }
             }
@@ -399,7 +399,7 @@ public class Coin : MonoBehaviour
     public void ReachedHome()
     {
         CalculatePercentage();
-        int b = 0;
+        int coinsHome = 0;
         if (CurrentTilePosition == FinalPosition)
         {
             Debug.Log("Reached Home");
@@ -408,18 +408,18 @@ public class Coin : MonoBehaviour
             AppController.isReachedHome = true;
             if (PawnColor == PawnType.Red)
             {
-                GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().RedCoins;
+                GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().RedCoins;
 
                 // Only the first NumOfCoins pawns of the colour are counted, so each colour array
                 // must hold at least that many.
                 for (int i = 0; i < AppController.NumOfCoins; i++)
                 {
-                    if (Temp[i].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
+                    if (coins[i].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
                     {
-                        b++;
+                        coinsHome++;
                     }
                 }
-                if (b >= AppController.NumOfCoins)
+                if (coinsHome >= AppController.NumOfCoins)
                 {
                     AppController.isRedCleared = true;
                     // playersLeft counts the colours that have finished. numberOfPlayers minus
@@ -475,16 +475,16 @@ public class Coin : MonoBehaviour
             }
             else if (PawnColor == PawnType.Yellow)
             {
-                GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().YellowCoins;
+                GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().YellowCoins;
 
                 for (int j = 0; j < AppController.NumOfCoins; j++)
                 {
-                    if (Temp[j].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
+                    if (coins[j].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
                     {
-                        b++;
+                        coinsHome++;
                     }
                 }
-                if (b >= AppController.NumOfCoins)
+                if (coinsHome >= AppController.NumOfCoins)
                 {
                     AppController.isYellowCleared = true;
                     AppController.playersLeft++;
@@ -537,16 +537,16 @@ public class Coin : MonoBehaviour
             }
             else if (PawnColor == PawnType.Green)
             {
-                GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().GreenCoins;
+                GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().GreenCoins;
 
                 for (int j = 0; j < AppController.NumOfCoins; j++)
                 {
-                    if (Temp[j].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
+                    if (coins[j].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
                     {
-                        b++;
+                        coinsHome++;
                     }
                 }
-                if (b >= AppController.NumOfCoins)
+                if (coinsHome >= AppController.NumOfCoins)
                 {
                     AppController.isGreenCleared = true;
                     AppController.playersLeft++;
@@ -596,16 +596,16 @@ public class Coin : MonoBehaviour
             }
             else if (PawnColor == PawnType.Blue)
             {
-                GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().BlueCoins;
+                GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().BlueCoins;
 
                 for (int j = 0; j < AppController.NumOfCoins; j++)
                 {
-                    if (Temp[j].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
+                    if (coins[j].GetComponent<Coin>().CurrentTilePosition == FinalPosition)
                     {
-                        b++;
+                        coinsHome++;
                     }
                 }
-                if (b >= AppController.NumOfCoins)
+                if (coinsHome >= AppController.NumOfCoins)
                 {
                     AppController.isBlueCleared = true;
                     AppController.playersLeft++;
@@ -785,12 +785,12 @@ public class Coin : MonoBehaviour
         
         if (PawnColor == PawnType.Red)
         {
-            GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().RedCoins;
+            GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().RedCoins;
 
             int total = 0;
             for (int i = 0; i < AppController.NumOfCoins; i++)
             {
-                total += Temp[i].GetComponent<Coin>().totalIndexesCovered;
+                total += coins[i].GetComponent<Coin>().totalIndexesCovered;
             }
             // A float denominator makes the division below a float division rather than an integer
             // one.
@@ -807,12 +807,12 @@ public class Coin : MonoBehaviour
         }
         if (PawnColor == PawnType.Green)
         {
-            GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().GreenCoins;
+            GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().GreenCoins;
 
             int total = 0;
             for (int i = 0; i < AppController.NumOfCoins; i++)
             {
-                total += Temp[i].GetComponent<Coin>().totalIndexesCovered;
+                total += coins[i].GetComponent<Coin>().totalIndexesCovered;
             }
             float maxtotal = 56 * AppController.NumOfCoins;
 
@@ -827,12 +827,12 @@ public class Coin : MonoBehaviour
         }
         if (PawnColor == PawnType.Blue)
         {
-            GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().BlueCoins;
+            GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().BlueCoins;
 
             int total = 0;
             for (int i = 0; i < AppController.NumOfCoins; i++)
             {
-                total += Temp[i].GetComponent<Coin>().totalIndexesCovered;
+                total += coins[i].GetComponent<Coin>().totalIndexesCovered;
             }
             float maxtotal = 56 * AppController.NumOfCoins;
 
@@ -846,12 +846,12 @@ public class Coin : MonoBehaviour
         }
         if (PawnColor == PawnType.Yellow)
         {
-            GameObject[] Temp = GameObject.Find("ViewController").GetComponent<ViewController>().YellowCoins;
+            GameObject[] coins = GameObject.Find("ViewController").GetComponent<ViewController>().YellowCoins;
 
             int total = 0;
             for (int i = 0; i < AppController.NumOfCoins; i++)
             {
-                total += Temp[i].GetComponent<Coin>().totalIndexesCovered;
+                total += coins[i].GetComponent<Coin>().totalIndexesCovered;
             }
             float maxtotal = 56 * AppController.NumOfCoins;
 
