@@ -148,7 +148,7 @@ public class GameManager : MonoBehaviour
         // loop therefore always sees the current player's pawns.
         GameObject[] Coins = new GameObject[4];
         bool isBlockerMovable = false;
-        bool isMassacreOrHome = false;
+        bool canBringCoinOut = false;
 
 
 
@@ -268,12 +268,12 @@ public class GameManager : MonoBehaviour
                         if (AppController.DiceRandomNumber == 5)
                         {
                             Coins[i].GetComponent<Coin>().TakeInput = true;
-                            isMassacreOrHome = true;
+                            canBringCoinOut = true;
                         }
                         else
                         {
                             Coins[i].GetComponent<Coin>().TakeInput2 = true;
-                            isMassacreOrHome = true;
+                            canBringCoinOut = true;
                         }
                     }
                 }
@@ -288,7 +288,7 @@ public class GameManager : MonoBehaviour
             {
                 if (!isBlockerMovable)
                 {
-                    if (!isMassacreOrHome)
+                    if (!canBringCoinOut)
                     {
 
                         if (Coin.CurrentTurn == Coin.PawnType.Red)
@@ -328,7 +328,7 @@ public class GameManager : MonoBehaviour
                                     // Entry on a combined 5 is recorded on TakeInput, the
                                     // first-die flag.
                                     Coins[i].GetComponent<Coin>().TakeInput = true;
-                                    isMassacreOrHome = true;
+                                    canBringCoinOut = true;
                                     
                                 }
                             }
@@ -341,9 +341,9 @@ public class GameManager : MonoBehaviour
         #endregion
 
         #region-Normal Pawn Movement TakeInput Check
-        // Ordinary moves are checked only when nothing above qualified. Blocker moves, entries and
-        // home moves take priority over free movement.
-        if (!isBlockerMovable && !isMassacreOrHome)
+        // Ordinary moves are checked only when nothing above qualified. Blocker moves and entries
+        // take priority over free movement.
+        if (!isBlockerMovable && !canBringCoinOut)
         {
             if (Coin.CurrentTurn == Coin.PawnType.Red)
             {
@@ -798,11 +798,11 @@ public class GameManager : MonoBehaviour
                     if (killed1 || killed2 || killed3)
                     {
                         currentItem.SendMessage("RemoveBlocker");
-                        // The die value is kept in hold1 because the shared field is cleared
+                        // The die value is kept in dieValue because the shared field is cleared
                         // before Movement receives it.
-                        int hold1 = AppController.DiceRandomNumber;
+                        int dieValue = AppController.DiceRandomNumber;
                         AppController.DiceRandomNumber = 0;
-                        currentItem.GetComponent<Coin>().Movement(hold1);
+                        currentItem.GetComponent<Coin>().Movement(dieValue);
                         // Input and animations are turned off so a human click cannot start a
                         // second move while the CPU pawn is moving.
                         GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
@@ -815,9 +815,9 @@ public class GameManager : MonoBehaviour
                         if (!isTurnPlayed)
                         {
                             currentItem.SendMessage("RemoveBlocker");
-                            int hold1 = AppController.DiceRandomNumber2;
+                            int dieValue = AppController.DiceRandomNumber2;
                             AppController.DiceRandomNumber2 = 0;
-                            currentItem.GetComponent<Coin>().Movement(hold1);
+                            currentItem.GetComponent<Coin>().Movement(dieValue);
                             GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                             isTurnPlayed = true;
                             Debug.Log("break Killed PLayer" + i);
@@ -843,10 +843,10 @@ public class GameManager : MonoBehaviour
                 {
                     
                     currentItem.SendMessage("RemoveBlocker");
-                    int hold1 = AppController.DiceRandomNumber;
+                    int dieValue = AppController.DiceRandomNumber;
                     
                     AppController.DiceRandomNumber = 0;
-                    currentItem.GetComponent<Coin>().Movement(hold1);
+                    currentItem.GetComponent<Coin>().Movement(dieValue);
                     Debug.Log("Coming Home");
                     
                     GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
@@ -857,10 +857,10 @@ public class GameManager : MonoBehaviour
                 else if (currentItem.GetComponent<Coin>().TakeInput2 && currentItem.GetComponent<Coin>().CurrentTilePosition + AppController.DiceRandomNumber2 == currentItem.GetComponent<Coin>().FinalPosition && !moveOnWay)
                 {
                     currentItem.SendMessage("RemoveBlocker");
-                    int hold1 = AppController.DiceRandomNumber2;
+                    int dieValue = AppController.DiceRandomNumber2;
                     Debug.Log("Coming Home2");
                     AppController.DiceRandomNumber2 = 0;
-                    currentItem.GetComponent<Coin>().Movement(hold1);
+                    currentItem.GetComponent<Coin>().Movement(dieValue);
                     GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                     moveOnWay = true;
                     break;
@@ -872,8 +872,8 @@ public class GameManager : MonoBehaviour
         // Random.Range with int arguments excludes the upper bound, so the index is always valid.
         if (!isTurnPlayed && !moveOnWay)
         {
-            int thourshValue = UnityEngine.Random.Range(0, okCoins.Count);
-            GameObject item = (GameObject)okCoins[thourshValue];
+            int randomIndex = UnityEngine.Random.Range(0, okCoins.Count);
+            GameObject item = (GameObject)okCoins[randomIndex];
             // A pawn at home base enters through NewPawnSpawned instead of Movement, so no die is
             // zeroed on this path.
             if (item.GetComponent<Coin>().CurrentTilePosition > 0)
@@ -882,14 +882,14 @@ public class GameManager : MonoBehaviour
                 // it uses.
                 if (item.GetComponent<Coin>().TakeInput && item.GetComponent<Coin>().TakeInput2)
                 {
-                    int thourshValue2 = UnityEngine.Random.Range(0, 2);
-                    if (thourshValue2 == 0)
+                    int randomDie = UnityEngine.Random.Range(0, 2);
+                    if (randomDie == 0)
                     {
                         GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                         item.SendMessage("RemoveBlocker");
-                        int hold1 = AppController.DiceRandomNumber;
+                        int dieValue = AppController.DiceRandomNumber;
                         AppController.DiceRandomNumber = 0;
-                        item.GetComponent<Coin>().Movement(hold1);
+                        item.GetComponent<Coin>().Movement(dieValue);
                         // The die is cleared a second time after Movement, so it stays 0 whatever
                         // Movement does with the field.
                         AppController.DiceRandomNumber = 0;
@@ -898,9 +898,9 @@ public class GameManager : MonoBehaviour
                     {
                         GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                         item.SendMessage("RemoveBlocker");
-                        int hold1 = AppController.DiceRandomNumber2;
+                        int dieValue = AppController.DiceRandomNumber2;
                         AppController.DiceRandomNumber2 = 0;
-                        item.GetComponent<Coin>().Movement(hold1);
+                        item.GetComponent<Coin>().Movement(dieValue);
                         AppController.DiceRandomNumber2 = 0;
                     }
 
@@ -909,18 +909,18 @@ public class GameManager : MonoBehaviour
                 {
                     GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                     item.SendMessage("RemoveBlocker");
-                    int hold1 = AppController.DiceRandomNumber;
+                    int dieValue = AppController.DiceRandomNumber;
                     AppController.DiceRandomNumber = 0;
-                    item.GetComponent<Coin>().Movement(hold1);
+                    item.GetComponent<Coin>().Movement(dieValue);
                     AppController.DiceRandomNumber = 0;
                 }
                 else if (item.GetComponent<Coin>().TakeInput2)
                 {
                     GameObject.Find("ViewController").GetComponent<ViewController>().AnimationAndInputOff();
                     item.SendMessage("RemoveBlocker");
-                    int hold1 = AppController.DiceRandomNumber2;
+                    int dieValue = AppController.DiceRandomNumber2;
                     AppController.DiceRandomNumber2 = 0;
-                    item.GetComponent<Coin>().Movement(hold1);
+                    item.GetComponent<Coin>().Movement(dieValue);
                     AppController.DiceRandomNumber2 = 0;
                 }
 
