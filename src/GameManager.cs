@@ -14,7 +14,7 @@ public class GameManager : MonoBehaviour
     {
         // pawnObjs starts with four empty slots and is filled with a colour's pawns before
         // CreateAi runs.
-        pawnObjs = new GameObject[4];
+        pawnObjs = new GameObject[AppController.NumOfCoins];
         GameManagerStartGame();
       
     }
@@ -146,7 +146,7 @@ public class GameManager : MonoBehaviour
 
         // Coins is reassigned in every section from the current colour's array. The final count
         // loop therefore always sees the current player's pawns.
-        GameObject[] Coins = new GameObject[4];
+        GameObject[] Coins = new GameObject[AppController.NumOfCoins];
         bool isBlockerMovable = false;
         bool canBringCoinOut = false;
 
@@ -378,7 +378,7 @@ public class GameManager : MonoBehaviour
                         {
 
                             // A zero entry counts as an empty blocker slot. This includes slots
-                            // cleared for the pawn's own blocker on line 169.
+                            // cleared for the pawn's own blocker in the doubles check above.
                             if (blockedIndexes[j] > 0)
                             {
                                 int cIndex = Coins[i].GetComponent<Coin>().CurrentTilePosition;
