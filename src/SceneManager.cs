@@ -5,7 +5,7 @@ public class SceneManager : MonoBehaviour
 	public GameObject[]User;
 	public GameObject[]noneObj;
 	private bool hasUser;
-	private bool hasNone;
+	private bool hasEnoughPlayers;
 	public bool isTrue;
 	public static bool canShowAds;
     // Use this for initialization
@@ -24,7 +24,7 @@ public class SceneManager : MonoBehaviour
         	Application.LoadLevel(level);
 			else{
 				hasUser = false;
-				hasNone = false;
+				hasEnoughPlayers = false;
 				int noOfPlayers = 0;
 				for(int index = 0; index < User.Length; index++)
 				{
@@ -38,12 +38,12 @@ public class SceneManager : MonoBehaviour
 						noOfPlayers++;
 				}
 				if (noOfPlayers > 1)
-					hasNone = true;
+					hasEnoughPlayers = true;
 				AppController.playersLeft = 0;
 				AppController.numberOfPlayers  = noOfPlayers;
 				// Needs an active User and at least two players; otherwise the Users animator gets
 				// "new".
-				if(hasUser && hasNone){
+				if(hasUser && hasEnoughPlayers){
 					if (PlayerPrefs.GetInt ("RemoveAds") == 0 && AppController.chartBoostMainMenu) {
 						UtilityAds.ShowAds ();
 					}

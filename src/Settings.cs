@@ -3,7 +3,7 @@ public class Settings : MonoBehaviour {
 	
 	public Sprite On;
 	public Sprite Off;
-	private bool Istrue;
+	private bool wasClicked;
 	
 	// Use this for initialization
 	void Start () {
@@ -16,7 +16,7 @@ public class Settings : MonoBehaviour {
 		if(Utility.isClicked_2D(this.GetComponent<Collider2D>())) {
     		
 				gameObject.GetComponent<SpriteRenderer>().sprite=Off;
-				Istrue=true;
+				wasClicked=true;
 			
 				
 			}
