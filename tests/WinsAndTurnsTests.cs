@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static UserSelection.PlayerState;
 
-public class SlipTests
+public class WinsAndTurnsTests
 {
     [Theory]
     [InlineData("Yellow", Cpu, Cpu, Human, Cpu, false)]
