@@ -14,7 +14,7 @@ public class WinsAndTurnsTests
         Player.Frame();
         UserSelection.RedPlayerState = red;
         AppController.numberOfPlayers = 4;
-        Coin.CurrentTurn = (Coin.PawnType)System.Enum.Parse(typeof(Coin.PawnType), colour);
+        Coin.CurrentTurn = System.Enum.Parse<Coin.PawnType>(colour);
         int final = Game.Pawn(colour + "1").FinalPosition;
         for (int n = 2; n <= 4; n++)
         {
